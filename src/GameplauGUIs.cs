@@ -159,7 +159,9 @@ public class GameplauGUIs : MonoBehaviour
             }
 
 
-            // Time scale and audio pause are not restored here before loading the menu.
+            // Audio pause is cleared before loading the menu, as Play Again does; the time scale is
+            // restored by CameraMovement.Start in the next game.
+            AudioListener.pause = false;
             Application.LoadLevel("MainMenu");
 
         }
