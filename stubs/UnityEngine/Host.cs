@@ -57,7 +57,7 @@ namespace UnityEngine
         internal static List<GameObject> Objects()
         {
             List<GameObject> found = new List<GameObject>();
-            foreach (GameObject root in roots.ToList())
+            foreach (GameObject root in roots)
                 Collect(root, found);
             return found;
         }
@@ -181,7 +181,7 @@ namespace UnityEngine
 
         static void Tell(GameObject obj, string message, object arg)
         {
-            foreach (Component component in obj.components.ToList())
+            foreach (Component component in obj.components)
                 Send(component, message, arg);
         }
     }
