@@ -51,11 +51,11 @@ public abstract class Game
     }
 
     // Climbs until the first tree stump appears and lands the ball on it.
-    protected string RideStump()
+    protected void RideStump()
     {
         StartGame();
         Climb(25000);
-        return Play("move Ball 0 " + (Y("TreeStump(Clone)") + 20), "hit Ball TreeStump(Clone)");
+        Play("move Ball 0 " + (Y("TreeStump(Clone)") + 20), "hit Ball TreeStump(Clone)");
     }
 
     protected static bool Exists(string path)
