@@ -120,7 +120,7 @@ public class GameplauGUIs : MonoBehaviour
         {
             Rect TempWindow = new Rect(0, 0, Screen.width, Screen.height);
 
-            // Pause and game-over windows share window id 0.
+            // The pause window has id 0 and the game-over window id 1, so both can be open at once.
             TempWindow = GUI.Window(0, TempWindow,
                     FunctionPauseWindow,
                     string.Empty,
@@ -132,7 +132,7 @@ public class GameplauGUIs : MonoBehaviour
         {
             Rect TempWindow = new Rect(0, 0, Screen.width, Screen.height);
 
-            TempWindow = GUI.Window(0, TempWindow,
+            TempWindow = GUI.Window(1, TempWindow,
                     FunctionGameOverWindow,
                     string.Empty,
                     GameoverBackground);
@@ -159,9 +159,9 @@ public class GameplauGUIs : MonoBehaviour
             }
 
 
-            // Audio pause is cleared before loading the menu, as Play Again does; the time scale is
-            // restored by CameraMovement.Start in the next game.
+            // Audio pause and time scale are cleared before loading the menu, as Play Again does.
             AudioListener.pause = false;
+            Time.timeScale = 1;
             Application.LoadLevel("MainMenu");
 
         }
@@ -212,6 +212,8 @@ public class GameplauGUIs : MonoBehaviour
 
             SubmitScore = false;
             isGameOver = false;
+            AudioListener.pause = false;
+            Time.timeScale = 1;
             Application.LoadLevel("MainMenu");
         }
 

@@ -40,7 +40,7 @@ public class GuiTests : Game
     }
 
     [Fact]
-    public void Pause_freezes_time_and_sound_until_Resume_and_Menu_brings_the_sound_back()
+    public void Pause_freezes_time_and_sound_until_Resume_and_Menu_brings_both_back()
     {
         StartGame();
         Assert.Contains("Ad: fullscreen", Play("click 530 40"));
@@ -55,6 +55,7 @@ public class GuiTests : Game
 
         Assert.Contains("LoadLevel MainMenu", Play("click 530 40", "click 320 560"));
         Assert.Equal("MainMenu", Host.level);
+        Assert.Equal(1, Time.timeScale);
         Assert.Contains("Sound: ButtonClick", Play("click 170 650"));
         Play("click 170 580", "frames 1", "move Ball 0 320");
         Assert.Contains("Sound: MushroomJump", Play("hit Ball Patch1/Mushroom"));
@@ -73,8 +74,10 @@ public class GuiTests : Game
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(0, Y("Ball"));
 
-        Play("frames 1", "move Ball 0 -300");
+        Play("frames 1", "move Ball 0 -300", "click 530 40");
         Assert.Contains("LoadLevel MainMenu", Play("click 320 630"));
         Assert.Equal("MainMenu", Host.level);
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(AudioListener.pause);
     }
 }
