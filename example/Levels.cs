@@ -50,7 +50,7 @@ public static class Levels
         movement.Vortex = Killer(new GameObject("Vortex"));
         movement.Vortex.tag = "Vortex";
         Animation(movement.Vortex, "Vortex", 4);
-        camera.AddComponent<GameplauGUIs>();
+        camera.AddComponent<GameplayGUIs>();
         camera.AddComponent<GUIText>();
         Sound(camera, "ButtonClick");
 

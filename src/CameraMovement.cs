@@ -82,7 +82,7 @@ public class CameraMovement : MonoBehaviour
             if (ball.transform.position.y < ScreenLastPoint.y - 25)
             {
 
-                GameplauGUIs.isGameOver = true;
+                GameplayGUIs.isGameOver = true;
                 Time.timeScale = 0;
 
 

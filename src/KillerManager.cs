@@ -56,7 +56,7 @@ public class KillerManager : MonoBehaviour {
 				// The one-second delay runs in scaled time, which is frozen at zero here.
 				Destroy(gameObject,1);
 				
-				GameplauGUIs.isGameOver = true;
+				GameplayGUIs.isGameOver = true;
 			}
 
 		}

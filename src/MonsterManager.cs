@@ -63,7 +63,7 @@ public class MonsterManager : MonoBehaviour {
 							audio.loop = false;
 						}
 					
-					GameplauGUIs.isGameOver = true;
+					GameplayGUIs.isGameOver = true;
 					
 					}
 					

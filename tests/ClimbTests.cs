@@ -18,11 +18,11 @@ public class ClimbTests : Game
         // More than 250 below its peak the ball stops the camera, which stays put below it.
         Play("move Ball 0 49", "move Ball 0 10");
         Assert.Equal(49, Y("Main Camera"));
-        Assert.False(GameplauGUIs.isGameOver);
+        Assert.False(GameplayGUIs.isGameOver);
         Play("move Ball 0 -216");
-        Assert.False(GameplauGUIs.isGameOver);
+        Assert.False(GameplayGUIs.isGameOver);
         Play("move Ball 0 -217");
-        Assert.True(GameplauGUIs.isGameOver);
+        Assert.True(GameplayGUIs.isGameOver);
         Assert.Equal(0, Time.timeScale);
     }
 

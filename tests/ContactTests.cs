@@ -81,9 +81,9 @@ public class ContactTests : Game
         Play("hit Ball Patch1/NorthBorder", "frames 1");
         string killer = ActiveKillers("Patch2")[0];
         Play("hit Patch2/Mushroom " + killer);
-        Assert.False(GameplauGUIs.isGameOver);
+        Assert.False(GameplayGUIs.isGameOver);
         Assert.Contains("Sound: RollUpDie", Play("hit Ball " + killer));
-        Assert.True(GameplauGUIs.isGameOver);
+        Assert.True(GameplayGUIs.isGameOver);
         Assert.Equal(0, Time.timeScale);
     }
 
@@ -93,7 +93,7 @@ public class ContactTests : Game
         RideStump();
         GameObject vortex = GameObject.Find("Vortex(Clone)");
         Play("hit Ball Vortex(Clone)");
-        Assert.False(GameplauGUIs.isGameOver);
+        Assert.False(GameplayGUIs.isGameOver);
         Play("move Ball 0 " + (vortex.transform.position.y + 249));
         Assert.Same(vortex, GameObject.Find("Vortex(Clone)"));
         Play("move Ball 0 " + (vortex.transform.position.y + 251));
@@ -108,7 +108,7 @@ public class ContactTests : Game
         string monster = Monster();
         Play("move Ball 0 " + (Y(monster) - 30));
         Assert.Contains("Sound: RollUpDie", Play("hit Ball " + monster));
-        Assert.True(GameplauGUIs.isGameOver);
+        Assert.True(GameplayGUIs.isGameOver);
         Assert.Equal(0, Time.timeScale);
     }
 
@@ -120,7 +120,7 @@ public class ContactTests : Game
         string monster = Monster();
         Play("move Ball 0 " + (Y(monster) + 30));
         Assert.Contains("Sound: MonsterDie", Play("hit Ball " + monster));
-        Assert.False(GameplauGUIs.isGameOver);
+        Assert.False(GameplayGUIs.isGameOver);
         Play("frames 45");
         Assert.True(Exists(monster));
         Play("frames 10");
@@ -141,6 +141,6 @@ public class ContactTests : Game
         Assert.True(Program.Find(monster).collider.isTrigger);
         Play("hit Ball " + monster);
         Assert.False(Exists(monster));
-        Assert.False(GameplauGUIs.isGameOver);
+        Assert.False(GameplayGUIs.isGameOver);
     }
 }

@@ -22,7 +22,7 @@ public abstract class Game
         // A new process: the scripts' static state as it is before any game.
         Ads.revmob = null;
         CameraMovement.score = 0;
-        GameplauGUIs.isGameOver = false;
+        GameplayGUIs.isGameOver = false;
         MushroomsManager.isHitonMushroom = false;
         TreeStumpManager.isHitonTreeStump = false;
         Program.Boot();

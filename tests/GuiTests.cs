@@ -66,11 +66,11 @@ public class GuiTests : Game
     {
         StartGame();
         Play("hit Ball Patch1/Coin", "move Ball 0 -300");
-        Assert.True(GameplauGUIs.isGameOver);
+        Assert.True(GameplayGUIs.isGameOver);
         Assert.Equal(new[] { "FunctionGameOverWindow", "25" }, Host.drawn);
 
         Assert.Contains("LoadLevel Simulation", Play("click 320 540"));
-        Assert.False(GameplauGUIs.isGameOver);
+        Assert.False(GameplayGUIs.isGameOver);
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(0, Y("Ball"));
 

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Draws the in-game pause button, pause window and game-over window, and shows the score text.
 /// </summary>
-public class GameplauGUIs : MonoBehaviour
+public class GameplayGUIs : MonoBehaviour
 {
 
     /// <summary>
