@@ -37,7 +37,7 @@ public static class Levels
         patches.GoushMonster = Monster("GoushMonster");
         patches.UglorMonster = Monster("UglorMonster");
         patches.KillerFlipperpPatch = 2;
-        ball.AddComponent<balll>();
+        ball.AddComponent<Ball>();
 
         GameObject camera = Make("Main Camera", 0, null);
         camera.transform.position = new Vector3(0, 0, -10);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The body is empty, so this script adds no behaviour to its object.
 /// </summary>
-public class balll : MonoBehaviour
+public class Ball : MonoBehaviour
 {
     // Use this for initialization
     void Start()
