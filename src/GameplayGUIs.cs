@@ -48,7 +48,7 @@ public class GameplayGUIs : MonoBehaviour
     void Start()
     {
         Screen.orientation = ScreenOrientation.Portrait;
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Screen.SetResolution(640, 960, true);
 
         // GUI rectangles are authored against a 2048 by 1536 layout and scaled by these factors; a

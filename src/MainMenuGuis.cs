@@ -52,7 +52,7 @@ public class MainMenuGuis : MonoBehaviour
     void Start()
     {
         Screen.orientation = ScreenOrientation.Portrait;
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Screen.SetResolution(640, 960, true);
 
         width = Screen.width / 2048f;

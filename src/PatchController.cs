@@ -58,7 +58,7 @@ public class PatchController : MonoBehaviour {
 			
 			SelectKillerFlipper(newpatch );
 			
-			SpawnMonsters(PatchCollider.transform.collider.transform.position.y, newpatch );
+			SpawnMonsters(PatchCollider.transform.position.y, newpatch );
 			// Disabling the border collider stops the same boundary from starting a second clone.
 			PatchCollider.collider.enabled = false;		
 			isNorthBorder = false;
